@@ -23,8 +23,8 @@ namespace Evtatro.Controllers
             if (result.user_id != null)
             {
                 long fbID = long.Parse(result.user_id);
-                var accessToken = (string)result.oauth_token;
-                client = FacebookClientHelper.CreateFacebookClient(accessToken);
+                AccessToken = (string)result.oauth_token;
+                client = FacebookClientHelper.CreateFacebookClient(AccessToken);
                 dynamic user = client.Get("me");
                 var db = new SlotMachineDBEntities();
 
