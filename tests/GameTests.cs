@@ -113,5 +113,75 @@ namespace Evtatro.Tests
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
             Assert.Contains("something went wrong", page.Content.ReadAsStringAsync().Result);
         }
+
+        [Fact]
+        public void SpinWinsTheSettingOfEachBranch()
+        {
+            Login(Player);
+            var branches = new Dictionary<string, string[]> {
+                { "AllSameCredits", new[] { "7", "7", "7" } }, { "TwoSameCredits", new[] { "7", "3", "7" } },
+                { "AllDifferentCredits", new[] { "1", "2", "3" } } };
+            foreach (var branch in branches)
+            {
+                var credits = Credits(Player);
+                var timesPlayed = (int)Sql("SELECT \"TimesPlayed\" FROM \"AppUsers\" WHERE \"FacebookId\" = @p0", Player);
+                var result = Json(Post("/Home/PostResult", "SlotAPosition=" + branch.Value[0],
+                    "SlotBPosition=" + branch.Value[1], "SlotCPosition=" + branch.Value[2]));
+                Assert.Equal(Setting(branch.Key), result["CurrentWin"]);
+                Assert.Equal(credits + result["CurrentWin"], result["FinalCredit"]);
+                Assert.Equal(result["FinalCredit"], Credits(Player));
+                Assert.Equal(timesPlayed + 1, Sql("SELECT \"TimesPlayed\" FROM \"AppUsers\" WHERE \"FacebookId\" = @p0", Player));
+            }
+        }
+
+        [Fact]
+        public void FriendInvitationsEarnCreditsForEachRequest()
+        {
+            Login(Player);
+            var credits = Credits(Player);
+            var result = Json(Post("/Home/SaveAppRequestsMade", "totalRequests=3"));
+            Assert.Equal(3 * Setting("CreditForEachFriendRequest"), result["CurrentWin"]);
+            Assert.Equal(credits + result["CurrentWin"], Credits(Player));
+            Assert.Equal(Credits(Player), result["FinalCredit"]);
+
+            Assert.Equal("/Error/GeneralErrorPage", Location(Post("/Home/SaveAppRequestsMade")));
+        }
+
+        [Fact]
+        public void WallPostEarnsItsCredits()
+        {
+            Login(Player);
+            var credits = Credits(Player);
+            var result = Json(Post("/Home/SavePostToWall"));
+            Assert.Equal(credits + Setting("CreditForWallPost"), result["FinalCredit"]);
+            Assert.Equal(result["FinalCredit"], Credits(Player));
+        }
+
+        [Fact]
+        public void LotteryTakesThePriceOnlyFromAPlayerWhoHasIt()
+        {
+            Login(Player);
+            Func<object> entries = () => Sql("SELECT count(*) FROM \"LotteryParticipants\" WHERE \"FacebookId\" = @p0", Player);
+            Sql("UPDATE \"AppUsers\" SET \"Credits\" = @p0 WHERE \"FacebookId\" = @p1", Setting("CreditToEnterLottery"), Player);
+            var before = (long)entries();
+            Assert.Equal(0, Json(Post("/Home/EnterLottery"))["FinalCredit"]);
+            Assert.Equal(0, Credits(Player));
+            Assert.Equal(before + 1, entries());
+
+            var response = Post("/Home/EnterLottery");
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal("", response.Content.ReadAsStringAsync().Result);
+            Assert.Equal(0, Credits(Player));
+            Assert.Equal(before + 1, entries());
+        }
+
+        [Fact]
+        public void SpinWithoutSignInGoesToTheErrorPageAndChangesNothing()
+        {
+            Func<object> plays = () => Sql("SELECT sum(\"TimesPlayed\") FROM \"AppUsers\"");
+            var before = plays();
+            Assert.Equal("/Error/GeneralErrorPage", Location(Post("/Home/PostResult", "SlotAPosition=1", "SlotBPosition=1", "SlotCPosition=1")));
+            Assert.Equal(before, plays());
+        }
     }
 }
