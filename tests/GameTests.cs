@@ -115,6 +115,21 @@ namespace Evtatro.Tests
         }
 
         [Fact]
+        public void JackpotShowsTheSignedInPlayersMachineAndSendsOthersToLogin()
+        {
+            Assert.StartsWith("/Account/Login?ReturnUrl=", Location(client.GetAsync(BaseUrl + "/Home/Jackpot").Result));
+
+            Login(Player);
+            var page = client.GetAsync(BaseUrl + "/Home/Jackpot").Result;
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            var html = page.Content.ReadAsStringAsync().Result;
+            Assert.Contains("<span id=\"name\">Ann</span>", html);
+            Assert.Contains("<span id=\"credits\">" + Credits(Player) + "</span>", html);
+            Assert.Contains("<script src=\"/Scripts/Slotmachine/slot.js\"></script>", html);
+            Assert.Contains("<link href=\"/Content/evtatro-style.css\" rel=\"stylesheet\"/>", html);
+        }
+
+        [Fact]
         public void SpinWinsTheSettingOfEachBranch()
         {
             Login(Player);
