@@ -69,7 +69,7 @@ namespace Stubs.PostgreSql
             {
                 var sets = insert.SetClauses.Cast<DbSetClause>().ToList();
                 return string.Format("INSERT INTO {0} ({1}) VALUES ({2})", Sql(insert.Target.Expression),
-                    string.Join(", ", sets.Select(s => Quote(((DbPropertyExpression)s.Property).Property.Name))),
+                    string.Join(", ", sets.Select(Column)),
                     string.Join(", ", sets.Select(s => Sql(s.Value))));
             }
             var update = tree as DbUpdateCommandTree;
@@ -77,7 +77,7 @@ namespace Stubs.PostgreSql
                 return string.Format("UPDATE {0} AS {1} SET {2} WHERE {3}", Sql(update.Target.Expression),
                     Quote(update.Target.VariableName),
                     string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(s =>
-                        Quote(((DbPropertyExpression)s.Property).Property.Name) + " = " + Sql(s.Value))),
+                        Column(s) + " = " + Sql(s.Value))),
                     Sql(update.Predicate));
             throw new NotSupportedException(tree.GetType().Name);
         }
@@ -118,6 +118,11 @@ namespace Stubs.PostgreSql
             throw new NotSupportedException(e.ExpressionKind.ToString());
         }
 
+        private static string Column(DbSetClause clause)
+        {
+            return Quote(((DbPropertyExpression)clause.Property).Property.Name);
+        }
+
         private string From(DbExpressionBinding binding)
         {
             return Sql(binding.Expression) + " AS " + Quote(binding.VariableName);
@@ -132,7 +137,7 @@ namespace Stubs.PostgreSql
     public sealed class PgProviderManifest : DbXmlEnabledProviderManifest
     {
         private const string Xml = @"<ProviderManifest Namespace=""PostgreSql"" xmlns=""http://schemas.microsoft.com/ado/2006/04/edm/providermanifest""><Types>
-<Type Name=""int4"" PrimitiveTypeKind=""Int32"" /><Type Name=""int8"" PrimitiveTypeKind=""Int64"" /><Type Name=""bool"" PrimitiveTypeKind=""Boolean"" />
+<Type Name=""int4"" PrimitiveTypeKind=""Int32"" /><Type Name=""int8"" PrimitiveTypeKind=""Int64"" />
 <Type Name=""text"" PrimitiveTypeKind=""String""><FacetDescriptions><MaxLength DefaultValue=""1073741823"" Constant=""true"" /><Unicode DefaultValue=""true"" Constant=""true"" /><FixedLength DefaultValue=""false"" Constant=""true"" /></FacetDescriptions></Type>
 <Type Name=""timestamp"" PrimitiveTypeKind=""DateTime""><FacetDescriptions><Precision Minimum=""0"" Maximum=""6"" DefaultValue=""6"" Constant=""false"" /></FacetDescriptions></Type>
 </Types></ProviderManifest>";
