@@ -159,6 +159,9 @@ namespace Evtatro.Tests
             Assert.Equal(credits + result["CurrentWin"], Credits(Player));
             Assert.Equal(Credits(Player), result["FinalCredit"]);
 
+            Assert.Equal("", Post("/Home/SaveAppRequestsMade", "totalRequests=-3").Content.ReadAsStringAsync().Result);
+            Assert.Equal("/Error/GeneralErrorPage", Location(Post("/Home/SaveAppRequestsMade", "totalRequests=" + int.MaxValue)));
+            Assert.Equal(result["FinalCredit"], Credits(Player));
             Assert.Equal("/Error/GeneralErrorPage", Location(Post("/Home/SaveAppRequestsMade")));
         }
 

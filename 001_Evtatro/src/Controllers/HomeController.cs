@@ -38,10 +38,15 @@ namespace Evtatro.Controllers
         [HttpPost]
         public ActionResult SaveAppRequestsMade(int totalRequests)
         {
+            // A negative count would take credits away: nothing changes and the response is empty.
+            if (totalRequests < 0)
+                return null;
+
             SlotMachineDBEntities db = new SlotMachineDBEntities();
             AppUser user = db.AppUsers.First(u => u.FacebookId == FacebookId);
 
-            user.Credits += GlobalConstants.CreditForEachFriendRequest * totalRequests;
+            // Checked, so a count too large for the credits fails into the error path instead of wrapping.
+            user.Credits = checked(user.Credits + GlobalConstants.CreditForEachFriendRequest * totalRequests);
             db.SaveChanges();
 
             Result result = new Result();
