@@ -106,6 +106,9 @@ namespace Stubs.PostgreSql
                 case DbExpressionKind.Equals:
                     var comparison = (DbComparisonExpression)e;
                     return "(" + Sql(comparison.Left) + " = " + Sql(comparison.Right) + ")";
+                case DbExpressionKind.And:
+                    var and = (DbAndExpression)e;
+                    return "(" + Sql(and.Left) + " AND " + Sql(and.Right) + ")";
                 case DbExpressionKind.ParameterReference:
                     return "@" + ((DbParameterReferenceExpression)e).ParameterName;
                 case DbExpressionKind.Constant:
