@@ -44,7 +44,7 @@ namespace Evtatro.Models
 
         #endregion
 
-        #region Хспы раннбвз
+        #region Primitive Properties
     
         /// <summary>
         /// No Metadata Documentation available.

@@ -18,7 +18,7 @@ namespace Evtatro.Models
     [EdmEntityType(NamespaceName="SlotMachineModel", Name="LotteryParticipant")]
     public partial class LotteryParticipant : EntityObject
     {
-        #region Хспы раннбвз
+        #region Primitive Properties
     
         /// <summary>
         /// No Metadata Documentation available.
